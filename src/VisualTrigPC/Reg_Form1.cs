@@ -1558,7 +1558,7 @@ namespace BradeTor.VisualTrigPC
 			// Pie Volumes
 			double pieFactor = 1e-09; // square mm by pie depth to cubic metres factor
 			double areaFactor = 1e-06; // square mm to square metres factor
-			double areaFactor2 = 1e-10; // sphere volume factor
+			double areaFactor2 = 1e-09; // sphere volume factor
 			pieGreenVol = circleGreenArea * pieDepth * pieFactor;
 			pieRedVol = circleRedArea * pieDepth * pieFactor;
 			pieBlueVol = circleBlueArea * pieDepth * pieFactor;
@@ -1839,6 +1839,7 @@ namespace BradeTor.VisualTrigPC
 
 		private void nudCircleAngle_ValueChanged(object sender, System.EventArgs e)
 		{
+			this.nudCircleAngle.Text = this.nudCircleAngle.Value.ToString(); // the calculation reads the text, which follows the value only after this event
 			this.CalcCircle();
 			this.inputPanel1.Enabled = false;
 		}
@@ -1921,8 +1922,7 @@ namespace BradeTor.VisualTrigPC
 
 		private void SetAngle()
 		{
-			anglesAcross = anglesAcross/2;
-			double tempAngle = anglesAcross/anglesUp;
+			double tempAngle = (anglesAcross/2)/anglesUp;
 			tempAngle = Math.Asin(tempAngle)* RAD;
 			tempAngle = tempAngle * 2;
 			anglesAngle = tempAngle;
@@ -2025,6 +2025,7 @@ namespace BradeTor.VisualTrigPC
 
 		private void nudAnglesAngle_ValueChanged(object sender, System.EventArgs e)
 		{
+			this.nudAnglesAngle.Text = this.nudAnglesAngle.Value.ToString(); // the calculation reads the text, which follows the value only after this event
 			CalcAngles();
 		}
 
