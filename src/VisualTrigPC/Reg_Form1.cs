@@ -1058,6 +1058,16 @@ namespace BradeTor.VisualTrigPC
 			MessageBox.Show("We need 2 values to calculate. Tap a side or angle box, enter a value , then tap in another textbox (not 2 angles), enter a value and tap 'Calculate'", "2 values needed", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
 		}
 
+		// Shown after the tap on the other angle box is done, with the focus back on the angle being entered
+		private void ShowMessage1Angle()
+		{
+			if(currentBox == "TopAngle")
+				this.txtTopAngle.Focus();
+			else
+				this.txtBottomAngle.Focus();
+			MessageBox.Show("Cannot calculate from 2 Angles", "1 Angle Only", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+		}
+
 		private void UpdateValues()
 		{
 			double TotalArea; // in square metres;
@@ -1189,7 +1199,7 @@ namespace BradeTor.VisualTrigPC
 			{
 				if(currentBox == "BottomAngle")
 				{
-					MessageBox.Show("Cannot calculate from 2 Angles", "1 Angle Only", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+					this.BeginInvoke(new MethodInvoker(this.ShowMessage1Angle));
 					return;
 				}
 				TurnOffOldBox();
@@ -1227,7 +1237,7 @@ namespace BradeTor.VisualTrigPC
 			{
 				if(currentBox == "TopAngle")
 				{
-					MessageBox.Show("Cannot calculate from 2 Angles", "1 Angle Only", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+					this.BeginInvoke(new MethodInvoker(this.ShowMessage1Angle));
 					return;
 				}
 				TurnOffOldBox();

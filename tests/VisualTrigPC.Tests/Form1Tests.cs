@@ -57,7 +57,7 @@ namespace BradeTor.VisualTrigPC.Tests
 			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
 		}
 
-		// Runs the action and returns "caption: message" of the first modal window it shows,
+		// Runs the action and returns "caption: message" of each modal window it shows,
 		// closing each one outside the timer's tick, which does not fire again until it returns.
 		private static string Shown(Action action)
 		{
@@ -70,7 +70,7 @@ namespace BradeTor.VisualTrigPC.Tests
 				{
 					if(!open.Modal) continue;
 					FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-					if(shown == null) shown = open.Text + ": " + (text == null ? open.GetType().Name : text.GetValue(open));
+					shown = (shown == null ? "" : shown + " | ") + open.Text + ": " + (text == null ? open.GetType().Name : text.GetValue(open));
 					open.BeginInvoke(new MethodInvoker(open.Close));
 				}
 			};
@@ -164,7 +164,11 @@ namespace BradeTor.VisualTrigPC.Tests
 			Get<TextBox>("txtLength").Text = "";
 			Assert.StartsWith("2 values needed", Click("btnCalc"));
 			Focus("txtTopAngle");
+			Get<TextBox>("txtTopAngle").Text = "50";
+			Get<TextBox>("txtRise").Text = "2000";
 			Assert.Equal("1 Angle Only: Cannot calculate from 2 Angles", Shown(() => Focus("txtBottomAngle")));
+			Assert.Null(Click("btnCalc"));
+			Assert.Equal("2384", Text("txtLength"));
 		}
 
 		[Fact]
