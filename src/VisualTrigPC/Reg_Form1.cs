@@ -1576,6 +1576,7 @@ namespace BradeTor.VisualTrigPC
 
 			// converting to square metres
 			circleTotalArea *= areaFactor;
+			sliceArea *= areaFactor;
 			circleRedArea *= areaFactor;
 			circleBlueArea *= areaFactor;
 			circleGreenArea *= areaFactor;

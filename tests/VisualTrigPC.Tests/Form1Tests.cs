@@ -210,8 +210,8 @@ namespace BradeTor.VisualTrigPC.Tests
 			Assert.Equal("Around 2,094", Text("llAroundBow"));
 			Assert.Equal("Across 2,000", Text("llChordLength"));
 			Assert.Equal("Around 10,472", Text("llAroundLower"));
-			string[] table = { "circleGreenArea", "circleRedArea", "circleBlueArea", "circleTotalArea", "sphereGreenVol", "sphereRedVol", "sphereBlueVol", "sphereTotalVol", "pieTotalVol" };
-			string[] figures = { "10.47", "1.73", "0.36", "12.57", "31.27", "1.81", "0.43", "33.51", "1.26" };
+			string[] table = { "circleGreenArea", "circleRedArea", "circleBlueArea", "circleTotalArea", "sliceArea", "sphereGreenVol", "sphereRedVol", "sphereBlueVol", "sphereTotalVol", "pieTotalVol" };
+			string[] figures = { "10.47", "1.73", "0.36", "12.57", "2.09", "31.27", "1.81", "0.43", "33.51", "1.26" };
 			for(int i = 0; i < table.Length; i++)
 			{
 				Assert.Equal(figures[i], Get<double>(table[i]).ToString("N2"));
