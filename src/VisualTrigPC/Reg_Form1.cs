@@ -1107,15 +1107,15 @@ namespace BradeTor.VisualTrigPC
 
 			int width = Convert.ToInt32(objectWidth);
 			int height = Convert.ToInt32(objectHeight);
-			int left = pbTrig.Top;
-			int top = pbTrig.Left;
+			int top = pbTrig.Top;
+			int left = pbTrig.Left;
 
-			txtTopAngle.Top = left + height - drawHeight - 20;
-			if(drawHeight > 18)txtRise.Top = left + height - drawHeight/2 - 10;
-			txtBottomAngle.Left = top + drawLength;
-			if(drawLength > txtLength.Width)txtLength.Left = top + drawLength/2 - txtLength.Width/2;
-			txtDiagonal.Top = left + height - (drawHeight/2) - txtDiagonal.Height;
-			txtDiagonal.Left = top + (drawLength/2);
+			txtTopAngle.Top = top + height - drawHeight - 20;
+			if(drawHeight > 18)txtRise.Top = top + height - drawHeight/2 - 10;
+			txtBottomAngle.Left = left + drawLength;
+			if(drawLength > txtLength.Width)txtLength.Left = left + drawLength/2 - txtLength.Width/2;
+			txtDiagonal.Top = top + height - (drawHeight/2) - txtDiagonal.Height;
+			txtDiagonal.Left = left + (drawLength/2);
 
 			SolidBrush backBrush = new SolidBrush(this.BackColor);
 			SolidBrush frontBrush = new SolidBrush(this.shapeColor);
