@@ -1768,8 +1768,8 @@ namespace BradeTor.VisualTrigPC
 		private void FillSlice(Graphics graphicsObject, SolidBrush solidBrush, int x, int y, int width, int height, double startAngle, double sweepAngle)
 		{
 			#region Declarations
-			double[] ratio = new double[2];
-			double[] cells = new double[2];
+			double[] xPoints = new double[2];
+			double[] yPoints = new double[2];
             #endregion
 
             #region Core
@@ -1778,18 +1778,18 @@ namespace BradeTor.VisualTrigPC
 			double localStartAngle = startAngle;
 
 			// Calculate the starting points for the sector fill.
-			ratio[0] = x + System.Math.Cos(localStartAngle * (System.Math.PI/180)) * (width/2);
-			cells[0] = y + System.Math.Sin(localStartAngle * (System.Math.PI/180)) * (height/2);
+			xPoints[0] = x + System.Math.Cos(localStartAngle * (System.Math.PI/180)) * (width/2);
+			yPoints[0] = y + System.Math.Sin(localStartAngle * (System.Math.PI/180)) * (height/2);
 
 			// Calculate the end points for the sector fill.
-			ratio[1] = x + System.Math.Cos(sweepAngle * (System.Math.PI/180)) * (width/2);
-			cells[1] = y + System.Math.Sin(sweepAngle * (System.Math.PI/180)) * (height/2);
+			xPoints[1] = x + System.Math.Cos(sweepAngle * (System.Math.PI/180)) * (width/2);
+			yPoints[1] = y + System.Math.Sin(sweepAngle * (System.Math.PI/180)) * (height/2);
 
 			Point[] vertexList =
 			{
 				new Point(x, y),
-				new Point((int)ratio[0], (int)cells[0]),
-				new Point((int)ratio[1], (int)cells[1])
+				new Point((int)xPoints[0], (int)yPoints[0]),
+				new Point((int)xPoints[1], (int)yPoints[1])
 			};
 
 			//Draw the sector fill.
@@ -1800,8 +1800,8 @@ namespace BradeTor.VisualTrigPC
 		private void FillBow(Graphics graphicsObject, SolidBrush solidBrush, int x, int y, int width, int height, double startAngle, double sweepAngle)
 		{
 			#region Declarations
-			double[] ratio = new double[22];
-			double[] cells = new double[22];
+			double[] xPoints = new double[22];
+			double[] yPoints = new double[22];
             #endregion
 
             #region Core
@@ -1811,37 +1811,37 @@ namespace BradeTor.VisualTrigPC
 
 			for(i=0; i<=20; i++)
 			{
-				ratio[i] = x + System.Math.Cos(localStartAngle * (System.Math.PI/180)) * (width/2);
-				cells[i] = y + System.Math.Sin(localStartAngle * (System.Math.PI/180)) * (height/2);
+				xPoints[i] = x + System.Math.Cos(localStartAngle * (System.Math.PI/180)) * (width/2);
+				yPoints[i] = y + System.Math.Sin(localStartAngle * (System.Math.PI/180)) * (height/2);
 				localStartAngle += angleInc;
 			}
-			ratio[21] = x + System.Math.Cos(sweepAngle * (System.Math.PI/180)) * (width/2);
-			cells[21] = y + System.Math.Sin(sweepAngle * (System.Math.PI/180)) * (height/2);
+			xPoints[21] = x + System.Math.Cos(sweepAngle * (System.Math.PI/180)) * (width/2);
+			yPoints[21] = y + System.Math.Sin(sweepAngle * (System.Math.PI/180)) * (height/2);
 
 			Point[] vertexList =
 				{
-					new Point((int)ratio[0], (int)cells[0]),
-					new Point((int)ratio[1], (int)cells[1]),
-					new Point((int)ratio[2], (int)cells[2]),
-					new Point((int)ratio[3], (int)cells[3]),
-					new Point((int)ratio[4], (int)cells[4]),
-					new Point((int)ratio[5], (int)cells[5]),
-					new Point((int)ratio[6], (int)cells[6]),
-					new Point((int)ratio[7], (int)cells[7]),
-					new Point((int)ratio[8], (int)cells[8]),
-					new Point((int)ratio[9], (int)cells[9]),
-					new Point((int)ratio[10], (int)cells[10]),
-					new Point((int)ratio[11], (int)cells[11]),
-					new Point((int)ratio[12], (int)cells[12]),
-					new Point((int)ratio[13], (int)cells[13]),
-					new Point((int)ratio[14], (int)cells[14]),
-					new Point((int)ratio[15], (int)cells[15]),
-					new Point((int)ratio[16], (int)cells[16]),
-					new Point((int)ratio[17], (int)cells[17]),
-					new Point((int)ratio[18], (int)cells[18]),
-					new Point((int)ratio[19], (int)cells[19]),
-					new Point((int)ratio[20], (int)cells[20]),
-					new Point((int)ratio[21], (int)cells[21])
+					new Point((int)xPoints[0], (int)yPoints[0]),
+					new Point((int)xPoints[1], (int)yPoints[1]),
+					new Point((int)xPoints[2], (int)yPoints[2]),
+					new Point((int)xPoints[3], (int)yPoints[3]),
+					new Point((int)xPoints[4], (int)yPoints[4]),
+					new Point((int)xPoints[5], (int)yPoints[5]),
+					new Point((int)xPoints[6], (int)yPoints[6]),
+					new Point((int)xPoints[7], (int)yPoints[7]),
+					new Point((int)xPoints[8], (int)yPoints[8]),
+					new Point((int)xPoints[9], (int)yPoints[9]),
+					new Point((int)xPoints[10], (int)yPoints[10]),
+					new Point((int)xPoints[11], (int)yPoints[11]),
+					new Point((int)xPoints[12], (int)yPoints[12]),
+					new Point((int)xPoints[13], (int)yPoints[13]),
+					new Point((int)xPoints[14], (int)yPoints[14]),
+					new Point((int)xPoints[15], (int)yPoints[15]),
+					new Point((int)xPoints[16], (int)yPoints[16]),
+					new Point((int)xPoints[17], (int)yPoints[17]),
+					new Point((int)xPoints[18], (int)yPoints[18]),
+					new Point((int)xPoints[19], (int)yPoints[19]),
+					new Point((int)xPoints[20], (int)yPoints[20]),
+					new Point((int)xPoints[21], (int)yPoints[21])
 				};
 
 			graphicsObject.FillPolygon(solidBrush, vertexList);
@@ -2070,22 +2070,22 @@ namespace BradeTor.VisualTrigPC
 			startAngle = 90 - anglesAngle/2;
 			endAngle  = startAngle + anglesAngle;
 
-			int[] ratio = new int[2];
-			int[] cells = new int[2];
+			int[] xPoints = new int[2];
+			int[] yPoints = new int[2];
 
 			// Calculate the starting points for the sector fill.
-			ratio[0] = Convert.ToInt32(width + Math.Cos(startAngle * (Math.PI/180)) * (drawWidth/2));
-			cells[0] = Convert.ToInt32(Math.Sin(startAngle * (Math.PI/180)) * (drawHeight/2));
+			xPoints[0] = Convert.ToInt32(width + Math.Cos(startAngle * (Math.PI/180)) * (drawWidth/2));
+			yPoints[0] = Convert.ToInt32(Math.Sin(startAngle * (Math.PI/180)) * (drawHeight/2));
 
 			// Calculate the end points for the sector fill.
-			ratio[1] = Convert.ToInt32(width + Math.Cos(endAngle * (Math.PI/180)) * (drawWidth/2));
-			cells[1] = Convert.ToInt32(Math.Sin(endAngle * (Math.PI/180)) * (drawHeight/2));
+			xPoints[1] = Convert.ToInt32(width + Math.Cos(endAngle * (Math.PI/180)) * (drawWidth/2));
+			yPoints[1] = Convert.ToInt32(Math.Sin(endAngle * (Math.PI/180)) * (drawHeight/2));
 
 			Point[] vertexList =
 				{
 					new Point(width, left ),
-					new Point(ratio[0], cells[0]),
-					new Point(ratio[1], cells[1])
+					new Point(xPoints[0], yPoints[0]),
+					new Point(xPoints[1], yPoints[1])
 				};     	
 			graphicsObject.FillPolygon(frontBrush,vertexList);
 
@@ -2093,34 +2093,34 @@ namespace BradeTor.VisualTrigPC
 
 			Pen blackPen = new Pen(Color.Black);
 			int diagonalHeight;
-			if(cells[1] < this.pbAngles.Height)
-				diagonalHeight = cells[1];
+			if(yPoints[1] < this.pbAngles.Height)
+				diagonalHeight = yPoints[1];
 			else diagonalHeight = this.pbAngles.Height;
 
 			if(anglesAngle < 28)
 			{
-				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, width-27, cells[0]-16);
-				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, width+1, cells[1]-16);
-				graphicsObject.DrawString(anglesHeight.ToString("F0"), drawFont, blackBrush, width+1, cells[0]/2-4+(cells[0]/10));
+				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, width-27, yPoints[0]-16);
+				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, width+1, yPoints[1]-16);
+				graphicsObject.DrawString(anglesHeight.ToString("F0"), drawFont, blackBrush, width+1, yPoints[0]/2-4+(yPoints[0]/10));
 				txtAnglesAcross.Top = pbAngles.Top + diagonalHeight + 2;
-				graphicsObject.DrawString(anglesUp.ToString("F0"), drawFont, blackBrush, ratio[1]+((width-ratio[1])/2)-10, diagonalHeight/2-6);
+				graphicsObject.DrawString(anglesUp.ToString("F0"), drawFont, blackBrush, xPoints[1]+((width-xPoints[1])/2)-10, diagonalHeight/2-6);
 			}
 			else if(anglesAngle > 170)
 			{
-				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, ratio[0]-25, 0);
-				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, ratio[1]+4, 0);
+				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, xPoints[0]-25, 0);
+				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, xPoints[1]+4, 0);
 				graphicsObject.DrawString(anglesHeight.ToString("F0"), drawFont, blackBrush, width+1, 0);
-				graphicsObject.DrawString(anglesUp.ToString("F0"), drawFont, blackBrush, ratio[1]+((width-ratio[1])/2)-10, 0);
+				graphicsObject.DrawString(anglesUp.ToString("F0"), drawFont, blackBrush, xPoints[1]+((width-xPoints[1])/2)-10, 0);
 			}
 			else
 			{
-				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, ratio[0]-25, cells[0]-12);
-				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, ratio[1]+4, cells[1]-12);
-				graphicsObject.DrawString(anglesHeight.ToString("F0"), drawFont, blackBrush, width+1, cells[0]/2-4+(cells[0]/10));
+				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, xPoints[0]-25, yPoints[0]-12);
+				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, xPoints[1]+4, yPoints[1]-12);
+				graphicsObject.DrawString(anglesHeight.ToString("F0"), drawFont, blackBrush, width+1, yPoints[0]/2-4+(yPoints[0]/10));
 				txtAnglesAcross.Top = pbAngles.Top + diagonalHeight + 2;
-				graphicsObject.DrawString(anglesUp.ToString("F0"), drawFont, blackBrush, ratio[1]+((width-ratio[1])/2)-10, diagonalHeight/2-6);
+				graphicsObject.DrawString(anglesUp.ToString("F0"), drawFont, blackBrush, xPoints[1]+((width-xPoints[1])/2)-10, diagonalHeight/2-6);
 			}
-			graphicsObject.DrawLine(blackPen,width,left,width, cells[1]-2);
+			graphicsObject.DrawLine(blackPen,width,left,width, yPoints[1]-2);
 
 			//Dispose of objects
 			drawFont.Dispose();
