@@ -1722,8 +1722,8 @@ namespace BradeTor.VisualTrigPC
 		private void DrawCircle(double angle)
 		{
 			int objectWidth = pbCircle.Width;
-			int width = objectWidth/2;
-			int left = objectWidth/2;
+			int centreY = objectWidth/2;
+			int centreX = objectWidth/2;
 			int drawWidth = objectWidth;
 			int drawHeight = objectWidth;
 			double startAngle = 0;
@@ -1743,15 +1743,15 @@ namespace BradeTor.VisualTrigPC
 
 			startAngle = 270 - angle/2;
 			endAngle  = startAngle + angle;
-			this.FillSlice(graphicsObject, redBrush,left,width,drawWidth,drawHeight, startAngle,endAngle);
-			this.FillBow(graphicsObject, blueBrush,left,width,drawWidth,drawHeight, startAngle,endAngle);
+			this.FillSlice(graphicsObject, redBrush,centreX,centreY,drawWidth,drawHeight, startAngle,endAngle);
+			this.FillBow(graphicsObject, blueBrush,centreX,centreY,drawWidth,drawHeight, startAngle,endAngle);
 
-			graphicsObject.DrawLine(blackPen,left,width,drawWidth,width);
+			graphicsObject.DrawLine(blackPen,centreX,centreY,drawWidth,centreY);
 
 			Font drawFont = new Font("Verdana", 8, FontStyle.Regular);
-			graphicsObject.DrawString("Radius mm",drawFont,blackBrush,left-35,width+4);
-			graphicsObject.DrawString("Angle", drawFont, blackBrush, left-15,width-36);
-			graphicsObject.DrawString(circleAngle.ToString(),drawFont,blackBrush,left-(this.nudCircleAngle.Text.Length*8/2),width-22);
+			graphicsObject.DrawString("Radius mm",drawFont,blackBrush,centreX-35,centreY+4);
+			graphicsObject.DrawString("Angle", drawFont, blackBrush, centreX-15,centreY-36);
+			graphicsObject.DrawString(circleAngle.ToString(),drawFont,blackBrush,centreX-(this.nudCircleAngle.Text.Length*8/2),centreY-22);
 			pbCircle.Image = bmpCircle;
 
 			//Dispose of objects
@@ -2052,8 +2052,8 @@ namespace BradeTor.VisualTrigPC
 		private void DrawAngle(double anglesHeight)
 		{
 			int objectWidth = pbAngles.Width;
-			int width = objectWidth/2;
-			int left = 0;
+			int centreX = objectWidth/2;
+			int top = 0;
 			int drawWidth = objectWidth;
 			int drawHeight = objectWidth;
 			double startAngle = 0;
@@ -2074,16 +2074,16 @@ namespace BradeTor.VisualTrigPC
 			int[] yPoints = new int[2];
 
 			// Calculate the starting points for the sector fill.
-			xPoints[0] = Convert.ToInt32(width + Math.Cos(startAngle * (Math.PI/180)) * (drawWidth/2));
+			xPoints[0] = Convert.ToInt32(centreX + Math.Cos(startAngle * (Math.PI/180)) * (drawWidth/2));
 			yPoints[0] = Convert.ToInt32(Math.Sin(startAngle * (Math.PI/180)) * (drawHeight/2));
 
 			// Calculate the end points for the sector fill.
-			xPoints[1] = Convert.ToInt32(width + Math.Cos(endAngle * (Math.PI/180)) * (drawWidth/2));
+			xPoints[1] = Convert.ToInt32(centreX + Math.Cos(endAngle * (Math.PI/180)) * (drawWidth/2));
 			yPoints[1] = Convert.ToInt32(Math.Sin(endAngle * (Math.PI/180)) * (drawHeight/2));
 
 			Point[] vertexList =
 				{
-					new Point(width, left ),
+					new Point(centreX, top ),
 					new Point(xPoints[0], yPoints[0]),
 					new Point(xPoints[1], yPoints[1])
 				};     	
@@ -2099,28 +2099,28 @@ namespace BradeTor.VisualTrigPC
 
 			if(anglesAngle < 28)
 			{
-				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, width-27, yPoints[0]-16);
-				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, width+1, yPoints[1]-16);
-				graphicsObject.DrawString(anglesHeight.ToString("F0"), drawFont, blackBrush, width+1, yPoints[0]/2-4+(yPoints[0]/10));
+				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, centreX-27, yPoints[0]-16);
+				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, centreX+1, yPoints[1]-16);
+				graphicsObject.DrawString(anglesHeight.ToString("F0"), drawFont, blackBrush, centreX+1, yPoints[0]/2-4+(yPoints[0]/10));
 				txtAnglesAcross.Top = pbAngles.Top + diagonalHeight + 2;
-				graphicsObject.DrawString(anglesUp.ToString("F0"), drawFont, blackBrush, xPoints[1]+((width-xPoints[1])/2)-10, diagonalHeight/2-6);
+				graphicsObject.DrawString(anglesUp.ToString("F0"), drawFont, blackBrush, xPoints[1]+((centreX-xPoints[1])/2)-10, diagonalHeight/2-6);
 			}
 			else if(anglesAngle > 170)
 			{
 				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, xPoints[0]-25, 0);
 				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, xPoints[1]+4, 0);
-				graphicsObject.DrawString(anglesHeight.ToString("F0"), drawFont, blackBrush, width+1, 0);
-				graphicsObject.DrawString(anglesUp.ToString("F0"), drawFont, blackBrush, xPoints[1]+((width-xPoints[1])/2)-10, 0);
+				graphicsObject.DrawString(anglesHeight.ToString("F0"), drawFont, blackBrush, centreX+1, 0);
+				graphicsObject.DrawString(anglesUp.ToString("F0"), drawFont, blackBrush, xPoints[1]+((centreX-xPoints[1])/2)-10, 0);
 			}
 			else
 			{
 				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, xPoints[0]-25, yPoints[0]-12);
 				graphicsObject.DrawString(anglesOtherAngle.ToString(),drawFont, blackBrush, xPoints[1]+4, yPoints[1]-12);
-				graphicsObject.DrawString(anglesHeight.ToString("F0"), drawFont, blackBrush, width+1, yPoints[0]/2-4+(yPoints[0]/10));
+				graphicsObject.DrawString(anglesHeight.ToString("F0"), drawFont, blackBrush, centreX+1, yPoints[0]/2-4+(yPoints[0]/10));
 				txtAnglesAcross.Top = pbAngles.Top + diagonalHeight + 2;
-				graphicsObject.DrawString(anglesUp.ToString("F0"), drawFont, blackBrush, xPoints[1]+((width-xPoints[1])/2)-10, diagonalHeight/2-6);
+				graphicsObject.DrawString(anglesUp.ToString("F0"), drawFont, blackBrush, xPoints[1]+((centreX-xPoints[1])/2)-10, diagonalHeight/2-6);
 			}
-			graphicsObject.DrawLine(blackPen,width,left,width, yPoints[1]-2);
+			graphicsObject.DrawLine(blackPen,centreX,top,centreX, yPoints[1]-2);
 
 			//Dispose of objects
 			drawFont.Dispose();
