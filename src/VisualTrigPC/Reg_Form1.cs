@@ -1568,7 +1568,7 @@ namespace BradeTor.VisualTrigPC
 			// Pie Volumes
 			double pieFactor = 1e-09; // square mm by pie depth to cubic metres factor
 			double areaFactor = 1e-06; // square mm to square metres factor
-			double areaFactor2 = 1e-09; // sphere volume factor
+			double sphereFactor = 1e-09; // sphere volume factor
 			pieGreenVol = circleGreenArea * pieDepth * pieFactor;
 			pieRedVol = circleRedArea * pieDepth * pieFactor;
 			pieBlueVol = circleBlueArea * pieDepth * pieFactor;
@@ -1586,13 +1586,13 @@ namespace BradeTor.VisualTrigPC
 			double redHeight = Math.Sqrt(Math.Pow(radius,2) - Math.Pow(chordLength/2,2));
 			sphereRedVol = 1.0471974464768425 * Math.Pow(chordLength/2,2) * redHeight; 
 			double blueHeight = radius - redHeight;
-			double an = chordLength/2;
-			sphereBlueVol = (Math.PI/6)*((3*Math.Pow(an,2))+Math.Pow(blueHeight,2))*blueHeight; 
+			double capRadius = chordLength/2;
+			sphereBlueVol = (Math.PI/6)*((3*Math.Pow(capRadius,2))+Math.Pow(blueHeight,2))*blueHeight; 
 			sphereGreenVol = sphereTotalVol - sphereRedVol - sphereBlueVol;
-			sphereTotalVol *= areaFactor2;
-			sphereGreenVol *= areaFactor2;
-			sphereRedVol *= areaFactor2;
-			sphereBlueVol *= areaFactor2;
+			sphereTotalVol *= sphereFactor;
+			sphereGreenVol *= sphereFactor;
+			sphereRedVol *= sphereFactor;
+			sphereBlueVol *= sphereFactor;
 
 			this.lblCircumference.Text = "Total Circumference " + circumference.ToString("N0");
 			this.llAroundBow.Text = "Around " + aroundBow.ToString("N0");
